@@ -32,8 +32,8 @@ public class NekoController02 : MonoBehaviour {
     }
 
     public void stopAnimation(){
-        // The bonus object stays visible even when the run animation is stopped.
-        bouns.SetActive(true);
+        // The bonus object is hidden along with the run animation.
+        bouns.SetActive(false);
         animator.SetBool("run", false);
     }
 
@@ -52,7 +52,7 @@ public class NekoController02 : MonoBehaviour {
     void Start()
     {
 		Debug.Log ("NekoController02 start02");
-        // Starts with "run" set to false but the bonus object shown.
+        // Starts with "run" set to false and the bonus object hidden.
         stopAnimation ();
     }
 

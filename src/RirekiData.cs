@@ -39,12 +39,12 @@ public class RirekiData
         RirekiData rirekiData = JsonUtility.FromJson<RirekiData>(json);
         //インスタンスのjsonのメンバ変数を代入
         flower = rirekiData.flower;
-        // atane and np are saved but never copied back here, so after Load they keep whatever this
-        // instance already held.
+        atane = rirekiData.atane;
         tane01 = rirekiData.tane01;
         tane02 = rirekiData.tane02;
         hachi = rirekiData.hachi;
         esa = rirekiData.esa;
+        np = rirekiData.np;
     }
 
     public void Save()

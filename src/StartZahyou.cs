@@ -123,6 +123,7 @@ public class StartZahyou : MonoBehaviour {
 		// The counter is set before any download can complete, so the banner count starts from
 		// zero.
 		count = 0;
+		StartCoroutine (GetCSV ());
 
 		int jud = PlayerPrefs.GetInt ("k_scode_flag",0);
 		if (jud==0) {

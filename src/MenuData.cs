@@ -1,0 +1,9 @@
+public class MenuData {
+
+	public int menu_number;
+	public string menu_name;
+	public string menu_txt01;
+	public string menu_txt02;
+	public string menu_icon;
+	public string url;
+}
