@@ -32,11 +32,6 @@ namespace UnityEngine
 				return objects.ToArray();
 			return objects.SelectMany(go => go.components).Where(type.IsInstanceOfType).ToArray();
 		}
-
-		public override string ToString()
-		{
-			return name;
-		}
 	}
 
 	public class GameObject : Object
