@@ -23,8 +23,18 @@ public static class Program
 		string line;
 		while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
 		{
-			if (line.Trim().Length > 0)
+			if (line.Trim().Length == 0)
+				continue;
+			// As under Unity, what a handler throws is logged and the game goes on.
+			try
+			{
 				Run(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries));
+			}
+			catch (Exception e)
+			{
+				Exception inner = e is TargetInvocationException ? e.InnerException : e;
+				Console.WriteLine(inner.GetType().Name + ": " + inner.Message);
+			}
 		}
 		PlayerPrefs.Save();
 	}

@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-"""Stand-in for the studio's web server, the target of http_proxy: it serves the files in
+"""Stand-in for the studio's web server, WWW's proxy (STUDIO_SERVER): it serves the files in
 stubs/studio/ by file name for any host and answers every other path with 404. It prints the
 port it listens on (127.0.0.1, a free one) on its first line."""
 import http.server

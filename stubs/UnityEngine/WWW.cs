@@ -1,7 +1,8 @@
-// Stand-in for Unity (UnityEngine): WWW, a real HTTP GET in the background (HttpClient, so
-// http_proxy applies) that a coroutine waits for.
+// Stand-in for Unity (UnityEngine): WWW, a real HTTP GET in the background (HttpClient; through
+// STUDIO_SERVER as its proxy where that is set, else direct) that a coroutine waits for.
 using System;
 using System.IO;
+using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
@@ -10,7 +11,12 @@ namespace UnityEngine
 {
 	public class WWW : YieldInstruction
 	{
-		static readonly HttpClient client = new HttpClient();
+		static readonly string studioServer = Environment.GetEnvironmentVariable("STUDIO_SERVER");
+		static readonly HttpClient client = new HttpClient(new HttpClientHandler
+		{
+			Proxy = string.IsNullOrEmpty(studioServer) ? null : new WebProxy(studioServer),
+			UseProxy = !string.IsNullOrEmpty(studioServer)
+		});
 		readonly string url;
 		readonly Task download;
 		byte[] bytes = new byte[0];
