@@ -16,7 +16,6 @@ namespace DG.Tweening
 
 	public enum LoopType
 	{
-		Restart,
 		Yoyo
 	}
 

@@ -9,10 +9,10 @@ namespace UnityEngine
 		readonly Type type;
 		readonly object instance;
 
-		public AndroidJavaObject(string className, params object[] args)
+		public AndroidJavaObject(string className)
 		{
 			type = typeof(AndroidJavaObject).Assembly.GetType(className, true);
-			instance = Activator.CreateInstance(type, args);
+			instance = Activator.CreateInstance(type);
 		}
 
 		AndroidJavaObject(object instance)
