@@ -50,10 +50,9 @@ public class CSVData {
 		}
 
 
-		// ReadAllBytes undoes what WriteAllBytes wrote; the text is handled as ASCII, so any
-		// non-ASCII characters in saved strings come back as '?'.
+		// ReadAllBytes undoes what WriteAllBytes wrote; the text is handled as UTF-8.
 		byte[] resource = EncrypterUtil.ReadAllBytes(Application.persistentDataPath + "/save/RirekiData.dat");
-		string json = Encoding.ASCII.GetString(resource);
+		string json = Encoding.UTF8.GetString(resource);
 
 		List<RirekiData> resData = JsonUtility.FromJson<Serialization<RirekiData>>(json).ToList();
 
@@ -67,7 +66,7 @@ public class CSVData {
 		List<RirekiData> taneData = rirekiDataList;
 		string json = JsonUtility.ToJson(new Serialization<RirekiData>(taneData));
 
-		byte[] resource = Encoding.ASCII.GetBytes(json);
+		byte[] resource = Encoding.UTF8.GetBytes(json);
 
 		EncrypterUtil.WriteAllBytes(Application.persistentDataPath + "/save/RirekiData.dat", resource);
 
@@ -86,7 +85,7 @@ public class CSVData {
 		}
 
 		byte[] resource = EncrypterUtil.ReadAllBytes(Application.persistentDataPath + "/save/FlowerData.dat");
-		string json = Encoding.ASCII.GetString(resource);
+		string json = Encoding.UTF8.GetString(resource);
 
 		List<FlowerData> resData = JsonUtility.FromJson<Serialization<FlowerData>>(json).ToList();
 
@@ -103,7 +102,7 @@ public class CSVData {
 		List<FlowerData> taneData = flowerDataList;
 		string json = JsonUtility.ToJson(new Serialization<FlowerData>(taneData));
 
-		byte[] resource = Encoding.ASCII.GetBytes(json);
+		byte[] resource = Encoding.UTF8.GetBytes(json);
 
 		EncrypterUtil.WriteAllBytes(Application.persistentDataPath + "/save/FlowerData.dat", resource);
 
@@ -127,7 +126,7 @@ public class CSVData {
 		}
 
 		byte[] resource = EncrypterUtil.ReadAllBytes(Application.persistentDataPath + "/save/TaneData.dat");
-		string json = Encoding.ASCII.GetString(resource);
+		string json = Encoding.UTF8.GetString(resource);
 
 		List<TaneData> resData = JsonUtility.FromJson<Serialization<TaneData>>(json).ToList();
 
@@ -142,7 +141,7 @@ public class CSVData {
 		List<TaneData> taneData = taneDataList;
 		string json = JsonUtility.ToJson(new Serialization<TaneData>(taneData));
 
-		byte[] resource = Encoding.ASCII.GetBytes(json);
+		byte[] resource = Encoding.UTF8.GetBytes(json);
 
 		EncrypterUtil.WriteAllBytes(Application.persistentDataPath + "/save/TaneData.dat", resource);
 
@@ -162,7 +161,7 @@ public class CSVData {
 		}
 
 		byte[] resource = EncrypterUtil.ReadAllBytes(Application.persistentDataPath + "/save/HachiData.dat");
-		string json = Encoding.ASCII.GetString(resource);
+		string json = Encoding.UTF8.GetString(resource);
 
 		List<HachiData> resData = JsonUtility.FromJson<Serialization<HachiData>>(json).ToList();
 
@@ -177,7 +176,7 @@ public class CSVData {
 		List<HachiData> taneData = hachiDataList;
 		string json = JsonUtility.ToJson(new Serialization<HachiData>(taneData));
 
-		byte[] resource = Encoding.ASCII.GetBytes(json);
+		byte[] resource = Encoding.UTF8.GetBytes(json);
 
 		EncrypterUtil.WriteAllBytes(Application.persistentDataPath + "/save/HachiData.dat", resource);
 
@@ -200,7 +199,7 @@ public class CSVData {
 		}
 
 		byte[] resource = EncrypterUtil.ReadAllBytes(Application.persistentDataPath + "/save/EsaData.dat");
-		string json = Encoding.ASCII.GetString(resource);
+		string json = Encoding.UTF8.GetString(resource);
 
 		List<EsaData> resData = JsonUtility.FromJson<Serialization<EsaData>>(json).ToList();
 
@@ -215,7 +214,7 @@ public class CSVData {
 		List<EsaData> taneData = esaDataList;
 		string json = JsonUtility.ToJson(new Serialization<EsaData>(taneData));
 
-		byte[] resource = Encoding.ASCII.GetBytes(json);
+		byte[] resource = Encoding.UTF8.GetBytes(json);
 
 		EncrypterUtil.WriteAllBytes(Application.persistentDataPath + "/save/EsaData.dat", resource);
 

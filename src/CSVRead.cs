@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Collections.Generic;
 using UnityEngine;
@@ -35,13 +36,11 @@ public class CSVRead : MonoBehaviour
 		// rows are ignored.
 		for (int n = 1; n < list.Count; n++) {
 
-			// Reads columns 0 to 2 before the empty check, so a row with fewer than three fields
-			// throws here.
-			string str2 = string.Format ("{0} : {1},{2},{3}",n,list[n][0],list[n][1],list[n][2] );
 			if (list[n][0].Length == 0)
 			{
 				break;
 			}
+			string str2 = string.Format ("{0} : {1},{2},{3}",n,list[n][0],list[n][1],list[n][2] );
 
 			BunnerData data = new BunnerData();
 			data.banner_number = int.Parse(list[n][0]);
@@ -95,11 +94,11 @@ public class CSVRead : MonoBehaviour
 
 		for (int n = 1; n < list.Count; n++) {
 
-			string str = string.Format ("{0} : {1},{2},{3}",n,list[n][0],list[n][1],list[n][2] );
 			if (list[n][0].Length == 0)
 			{
 				break;
 			}
+			string str = string.Format ("{0} : {1},{2},{3}",n,list[n][0],list[n][1],list[n][2] );
 
 			MenuData data = new MenuData();
 			data.menu_number = int.Parse(list[n][0]);
@@ -154,11 +153,11 @@ public class CSVRead : MonoBehaviour
 
 		for (int n = 1; n < list.Count; n++) {
 
-			string str = string.Format ("{0} : {1},{2},{3}",n,list[n][0],list[n][1],list[n][2] );
 			if (list[n][0].Length == 0)
 			{
 				break;
 			}
+			string str = string.Format ("{0} : {1},{2},{3}",n,list[n][0],list[n][1],list[n][2] );
 
 
 			CmData data = new CmData();
@@ -206,11 +205,11 @@ public class CSVRead : MonoBehaviour
 
 		for (int n = 1; n < list.Count; n++) {
 
-			string str = string.Format ("{0} : {1},{2},{3}",n,list[n][0],list[n][1],list[n][2] );
 			if (list[n][0].Length == 0)
 			{
 				break;
 			}
+			string str = string.Format ("{0} : {1},{2},{3}",n,list[n][0],list[n][1],list[n][2] );
 
 
 			MachineData data = new MachineData();
@@ -259,13 +258,11 @@ public class CSVRead : MonoBehaviour
 
 		for (int n = 1; n < list.Count; n++) {
 
-			// Reads column 3 for the log before the empty check, so every row needs four fields
-			// even to end the table.
-			string str = string.Format ("{0} : {1},{2},{3},{4}",n,list[n][0],list[n][1],list[n][2],list[n][3] );
 			if (list[n][0].Length == 0)
 			{
 				break;
 			}
+			string str = string.Format ("{0} : {1},{2},{3},{4}",n,list[n][0],list[n][1],list[n][2],list[n][3] );
 
 			SKakinData data = new SKakinData();
 			data.kakin_number = int.Parse(list[n][0]);
@@ -430,19 +427,22 @@ public class CSVRead : MonoBehaviour
 
 
 		// 図鑑データ5個ずつを格納
-		for (int j = 0; j < CSVData.flowerDataList.Count; j += 5)
+		List<FlowerData> zukanFlowerList = new List<FlowerData>(CSVData.flowerDataList);
+		while (zukanFlowerList.Count % 5 != 0)
+			zukanFlowerList.Add(new FlowerData());
+		for (int j = 0; j < zukanFlowerList.Count; j += 5)
 		{
 			ZukanCellData zukanCellData = new ZukanCellData();
-			zukanCellData.num1 = CSVData.flowerDataList[j].num;
-			zukanCellData.num2 = CSVData.flowerDataList[j + 1].num;
-			zukanCellData.num3 = CSVData.flowerDataList[j + 2].num;
-			zukanCellData.num4 = CSVData.flowerDataList[j + 3].num;
-			zukanCellData.num5 = CSVData.flowerDataList[j + 4].num;
-			zukanCellData.flower1 = CSVData.flowerDataList[j].flower_number;
-			zukanCellData.flower2 = CSVData.flowerDataList[j + 1].flower_number;
-			zukanCellData.flower3 = CSVData.flowerDataList[j + 2].flower_number;
-			zukanCellData.flower4 = CSVData.flowerDataList[j + 3].flower_number;
-			zukanCellData.flower5 = CSVData.flowerDataList[j + 4].flower_number;
+			zukanCellData.num1 = zukanFlowerList[j].num;
+			zukanCellData.num2 = zukanFlowerList[j + 1].num;
+			zukanCellData.num3 = zukanFlowerList[j + 2].num;
+			zukanCellData.num4 = zukanFlowerList[j + 3].num;
+			zukanCellData.num5 = zukanFlowerList[j + 4].num;
+			zukanCellData.flower1 = zukanFlowerList[j].flower_number;
+			zukanCellData.flower2 = zukanFlowerList[j + 1].flower_number;
+			zukanCellData.flower3 = zukanFlowerList[j + 2].flower_number;
+			zukanCellData.flower4 = zukanFlowerList[j + 3].flower_number;
+			zukanCellData.flower5 = zukanFlowerList[j + 4].flower_number;
 			CSVData.zukanCellDataList.Add(zukanCellData);
 		}
 
@@ -642,13 +642,11 @@ public class CSVRead : MonoBehaviour
 			data.saibai_tane01 = int.Parse(list[n][0]);
 			data.saibai_tane02 = int.Parse(list[n][1]);
 			data.saibai_flowerlist01 = int.Parse(list[n][2]);
-			// float.Parse uses the current culture, so on a device whose locale uses a comma as
-			// the decimal mark, a rate like "0.5" parses wrongly or fails.
-			data.saibai_flowerlistrate01 = float.Parse(list[n][3]);
+			data.saibai_flowerlistrate01 = float.Parse(list[n][3], CultureInfo.InvariantCulture);
 			data.saibai_flowerlist02 = int.Parse(list[n][4]);
-			data.saibai_flowerlistrate02 = float.Parse(list[n][5]);
+			data.saibai_flowerlistrate02 = float.Parse(list[n][5], CultureInfo.InvariantCulture);
 			data.saibai_flowerlist03 = int.Parse(list[n][6]);
-			data.saibai_flowerlistrate03 = float.Parse(list[n][7]);
+			data.saibai_flowerlistrate03 = float.Parse(list[n][7], CultureInfo.InvariantCulture);
 
 			CSVData.saibai_flowertypeDataList.Add(data);
 

@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Shared popup with five mutually exclusive panels; every button closes all of them after running
-/// its callback.
+/// Shared popup with five mutually exclusive panels; every button closes all of them before running
+/// its callback, so the callback can open the next one.
 /// </summary>
 public class Window02Zahyou : MonoBehaviour {
 
@@ -86,13 +86,11 @@ public class Window02Zahyou : MonoBehaviour {
 
 		SoundController.Instance.play_pirori ();
 
-		// The callback runs before close, so it can open another popup, and close then hides that
-		// new popup too.
+		close ();
+
 		if (modoruDelegate != null) {
 			modoruDelegate ();
 		}
-
-		close ();
 	}
 
 	public void onClick_button_modoru(){
@@ -100,11 +98,11 @@ public class Window02Zahyou : MonoBehaviour {
 
 		SoundController.Instance.play_pirori ();
 
+		close ();
+
 		if (modoruDelegate != null) {
 			modoruDelegate ();
 		}
-
-		close ();
 
     }
 
@@ -114,12 +112,12 @@ public class Window02Zahyou : MonoBehaviour {
 
         SoundController.Instance.play_pirori();
 
+        close();
+
         if (dougaDelegate != null)
         {
             dougaDelegate();
         }
-
-        close();
 
     }
 
@@ -129,12 +127,12 @@ public class Window02Zahyou : MonoBehaviour {
 
         SoundController.Instance.play_pirori();
 
+        close();
+
         if (codeDelegate != null)
         {
             codeDelegate();
         }
-
-        close();
 
     }
 

@@ -74,10 +74,12 @@ public class JobTests : GameTest
 		SaveData.Instance.neko_point = 777;
 		SaveData.Instance.Save();
 		CSVData.taneDataList[0].num = 5;
+		CSVData.taneDataList[0].tane_name = "赤い種";
 		CSVData.saveTaneData();
 		Relaunch();
 		Assert.Equal(777, SaveData.Instance.neko_point);
 		Assert.Equal(5, CSVData.taneDataList[0].num);
+		Assert.Equal("赤い種", CSVData.loadTaneData()[0].tane_name);
 	}
 
 	[Fact]
@@ -199,6 +201,9 @@ public class JobTests : GameTest
 		Assert.Equal(11, runs);
 		Assert.DoesNotContain(panels, panel => panel.activeSelf);
 		Assert.Equal(3, log.Count(line => line == "PlayOneShot pirori"));
+		Window02Zahyou.show(new AlertViewOptions() { type = AlertType.p_bonus, modoruDelegate = () => Window02Zahyou.show(new AlertViewOptions() { type = AlertType.p_cerror }) });
+		window.onClick_button_bonusback();
+		Assert.True(window.p_cerror.activeSelf);
 	}
 
 	[Fact]

@@ -1,4 +1,7 @@
+using System;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Xunit;
 using UnityEngine;
@@ -37,5 +40,33 @@ public class RuleTests : GameTest
 		Assert.Equal(0, rewards);
 		Assert.Equal(1, SaveData.Instance.sponsor_lv);
 		Assert.Contains(log, line => line.StartsWith("[plugin] ShowAlartDialog"));
+	}
+
+	[Fact]
+	public void TablesEndAtABlankLineReadRatesOnAnyLocaleAndPadTheLastBookRow()
+	{
+		string folder = Path.Combine(AppContext.BaseDirectory, "Resources", "CSV");
+		string[] names = { "menu_android", "cm", "machine", "kakin", "flower" };
+		string[] texts = names.Select(name => File.ReadAllText(Path.Combine(folder, name + ".csv"))).ToArray();
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		try
+		{
+			for (int i = 0; i < 4; i++)
+				File.WriteAllText(Path.Combine(folder, names[i] + ".csv"), texts[i] + "\n");
+			File.WriteAllText(Path.Combine(folder, "flower.csv"), texts[4] + "6,pink flower,,,Pink,3,2,2,5,120,3,50,A pink flower,Very rare,,,,3\n");
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			Launch();
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+			for (int i = 0; i < 5; i++)
+				File.WriteAllText(Path.Combine(folder, names[i] + ".csv"), texts[i]);
+		}
+		Assert.Equal(new[] { 2, 5, 2, 2 }, new[] { CSVData.menuDataList.Count, CSVData.cmDataList.Count, CSVData.machineData.Count, CSVData.sKakinDataList.Count });
+		Assert.Equal(0.7f, CSVData.saibai_flowertypeDataList[0].saibai_flowerlistrate01);
+		Assert.Equal(new[] { 6, 0 }, new[] { CSVData.zukanCellDataList[1].flower1, CSVData.zukanCellDataList[1].flower2 });
+		CSVRead.ReadBunner("banner_number,banner_name,banner_icon,url\n1,banner01,banner01,http://www.studio.example/banner01\n\n");
+		Assert.Single(CSVData.bunnerDataList);
 	}
 }
