@@ -429,7 +429,9 @@ public class CSVRead : MonoBehaviour
 		// 図鑑データ5個ずつを格納
 		List<FlowerData> zukanFlowerList = new List<FlowerData>(CSVData.flowerDataList);
 		while (zukanFlowerList.Count % 5 != 0)
+		{
 			zukanFlowerList.Add(new FlowerData());
+		}
 		for (int j = 0; j < zukanFlowerList.Count; j += 5)
 		{
 			ZukanCellData zukanCellData = new ZukanCellData();
